@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SwitchScene : MonoBehaviour
+{
+	public SwitchScene ()
+	{
+	}
+
+
+	void Start ()
+	{
+		// Starts the menu first, then switches to the menu music.
+		SingeltonBase<MenuManager>.Instance.StartMenu ();
+		SingeltonBase<SoundManager>.Instance.setGameLevelSounds (GameManager.SoundState.MENUSOUND);
+	}
+}
