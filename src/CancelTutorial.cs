@@ -11,7 +11,7 @@ public class CancelTutorial : MonoBehaviour {
 
 	/// <summary>
 	/// setQuestPanel must be called before a click, since the callout step reads questPanel. The
-	/// tutorial is destroyed last because resumeGame runs on its PauseResume component.
+	/// tutorial is destroyed last because resumeGame runs on its Resume component.
 	/// </summary>
 	void OnClick () 
 	{
@@ -23,7 +23,7 @@ public class CancelTutorial : MonoBehaviour {
 
         //start the game.
         GameObject tutorial = GameObject.FindWithTag("Tutorial");
-        tutorial.GetComponent<PauseResume>().resumeGame();
+        tutorial.GetComponent<Resume>().resumeGame();
 
         //quest panel callout
         questPanel.GetComponent<QuestPanelCalloutController>().showCallout();

@@ -5,6 +5,14 @@ public class Coin:Collectible
 	protected GameObject coinEffect;    //prefab for VFX when coin is destroyed
 	protected Transform coinTransform;  //to access child object of the coin
 	protected bool isActive;
+	public int coinValue;
+
+	// Each coin sets itself up hidden; the spawn manager shows some of them.
+	void Awake()
+	{
+		coinInitialize(coinValue, transform);
+		hideCoin();
+	}
 
 	//Initialize Values and Get Prefab
 	public void coinInitialize(int coinValue, Transform coinTra)

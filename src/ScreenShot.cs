@@ -27,7 +27,7 @@ public class ScreenShot : MonoBehaviour
 
 		yield return 0;
 		byte[] bytes = texture.EncodeToPNG();
-		File.WriteAllBytes(Application.dataPath + "Desktop/" + "testscreen-" + count + ".png",bytes);
+		File.WriteAllBytes(Application.dataPath + "/Desktop/" + "testscreen-" + count + ".png",bytes);
 		// count starts at 0 for each instance, so file numbering restarts every session.
 		count ++;
 	
