@@ -157,13 +157,13 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 320;
-		public static int height { get; set; } = 240;
+		public static int width { get; } = 320;
+		public static int height { get; } = 240;
 	}
 
 	public static class Application
 	{
-		public static string dataPath { get; set; } = System.IO.Path.Combine (System.IO.Path.GetTempPath (), "game", "Assets");
+		public static string dataPath { get; } = System.IO.Path.Combine (System.IO.Path.GetTempPath (), "game", "Assets");
 	}
 
 	/// <summary>Kept in memory for the run.</summary>
