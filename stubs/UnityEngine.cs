@@ -69,14 +69,14 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit ();
 			float nearest = float.MaxValue, length = ray.direction.magnitude;
-			foreach (GameObject go in Engine.Objects) {
-				SphereCollider sphere = go.GetComponent<SphereCollider> ();
-				if (!go.activeInHierarchy || sphere == null || !sphere.enabled) {
+			foreach (Component c in Engine.LiveComponents ()) {
+				SphereCollider sphere = c as SphereCollider;
+				if (sphere == null || !sphere.enabled) {
 					continue;
 				}
-				Vector3 toCenter = go.transform.position - ray.origin;
+				Vector3 toCenter = sphere.transform.position - ray.origin;
 				float along = (toCenter.x * ray.direction.x + toCenter.y * ray.direction.y + toCenter.z * ray.direction.z) / length;
-				float aside = toCenter.magnitude * toCenter.magnitude - along * along;
+				float aside = toCenter.x * toCenter.x + toCenter.y * toCenter.y + toCenter.z * toCenter.z - along * along;
 				if (along >= 0 && aside <= sphere.radius * sphere.radius && along < nearest) {
 					nearest = along;
 					hitInfo.collider = sphere;
@@ -189,10 +189,7 @@ namespace UnityEngine
 	public class Camera : Component
 	{
 		public static Camera main {
-			get {
-				GameObject go = Engine.Objects.Find (o => o.activeInHierarchy && o.CompareTag ("MainCamera") && o.GetComponent<Camera> () != null);
-				return go == null ? null : go.GetComponent<Camera> ();
-			}
+			get { return (Camera)Engine.LiveComponents ().Find (c => c is Camera && c.CompareTag ("MainCamera")); }
 		}
 
 		/// <summary>From the screen point, at the camera's depth, straight along +z.</summary>
