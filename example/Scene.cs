@@ -113,7 +113,9 @@ public static class Scene
 		Make ("LightningPos", null, "LightningPos", 5, 25, 5).transform.eulerAngles = new Vector3 (30, 60, 0);
 		Make ("DayNightManager", null, "DayNightManager").AddComponent<DayNightController> ().thunder = thunder.AddComponent<ThunderRotation> ();
 		Make ("Rain", null, "Untagged", 0, 15, 0).AddComponent<RainPositionController> ();
-		Make ("MenuLightning").AddComponent<MenuLightningController> ();
+		GameObject menuLightning = Make ("MenuLightning");
+		menuLightning.AddComponent<MenuLightningController> ();
+		Make ("Lightning", menuLightning);
 		GameObject tutorial = Make ("Tutorial", null, "Tutorial");
 		tutorial.AddComponent<Resume> ();
 		Make ("btn_Okay", tutorial).AddComponent<CancelTutorial> ();

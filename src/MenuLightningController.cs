@@ -20,13 +20,15 @@ public class MenuLightningController : MonoBehaviour
 
 	void Update ()
 	{
-		// Changes active state only when it differs. Update runs only while this object is active.
+		// Changes active state only when it differs. It switches its child, the lightning, since
+		// Update runs only while this object is active.
+		GameObject lightning = transform.GetChild (0).gameObject;
 		if (dayNightManager.currentPhase != DayNightController.LevelPhase.Night) {
-			if (gameObject.activeSelf) {
-				this.gameObject.SetActive (false);
+			if (lightning.activeSelf) {
+				lightning.SetActive (false);
 			}
-		} else if (!gameObject.activeSelf) {
-			this.gameObject.SetActive (true);
+		} else if (!lightning.activeSelf) {
+			lightning.SetActive (true);
 		}
 	}
 }

@@ -63,10 +63,13 @@ public class ScoreEventManager : SingletonForScripts<ScoreEventManager> {
 		// so that hierarchy must exist whenever an event fires.
 		eventCanvasGroup = GameObject.FindWithTag("Hud").transform.FindChild("TopCenter").FindChild("bg_Event").GetComponent<CanvasGroup>();
 		eventCanvasGroup.alpha = 1;
+		// A hide still pending from an earlier announcement would cut this one short.
+		CancelInvoke("hideEventPanel");
 	}
 		
 	public void HideScore() {
 	    // Hides after 2 seconds rather than the usual eventPanelTime.
+	    CancelInvoke("hideEventPanel");
 	    Invoke("hideEventPanel", 2);
 	}
 	
@@ -91,8 +94,6 @@ public class ScoreEventManager : SingletonForScripts<ScoreEventManager> {
 			if (Variables.eventBooksDropped >= 7) {
 				showEventPanel();
 				GameObject.FindWithTag("lbl_EventDescription").GetComponent<Text>().text = "<size=60><color=yellow>!CAT</color> <color=blue>SCHOLAR!</color></size>";
-				// Earlier pending hides are not cancelled; a panel shown shortly after another can
-				// be hidden early by the first Invoke.
 				Invoke("hideEventPanel", eventPanelTime);
 			}
 		}

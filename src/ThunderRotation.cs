@@ -50,7 +50,7 @@ public class ThunderRotation : MonoBehaviour {
 			isInvoking = true;	 
 		}
 		else{
-			CancelInvoke();
+			CancelInvoke("playThunderSound");
 			isInvoking = false;
 		}
 		

@@ -119,9 +119,9 @@ namespace UnityEngine
 			Engine.invokes.Add (new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
 		}
 
-		public void CancelInvoke ()
+		public void CancelInvoke (string methodName)
 		{
-			Engine.invokes.RemoveAll (i => i.owner == this);
+			Engine.invokes.RemoveAll (i => i.owner == this && i.method == methodName);
 		}
 
 		public void StartCoroutine (IEnumerator routine)

@@ -192,10 +192,12 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void MenuLightningTurnsOffByDay ()
+	public void MenuLightningTurnsOffByDayAndBackOnAtNight ()
 	{
 		Run ("wait 0.1");
-		Assert.False (Find ("MenuLightning").activeSelf);
+		Assert.False (Find ("Lightning").activeSelf);
+		Run ("send DayNightManager EnableNightEffect", "wait 0.1");
+		Assert.True (Find ("Lightning").activeSelf);
 	}
 
 	[Fact]

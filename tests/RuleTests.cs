@@ -107,16 +107,17 @@ public class RuleTests : SceneTest
 	}
 
 	[Fact]
-	public void ThunderStopsWhenDeactivated ()
+	public void ThunderStopsWhenDeactivatedButKeepsTakingTheLightningPose ()
 	{
-		Run ("send Thunder setIsThunderActive true", "send Thunder setIsThunderActive false");
+		Run ("wait 0.1", "send Thunder setIsThunderActive true", "send Thunder setIsThunderActive false");
 		Assert.DoesNotContain ("thunder", Run ("wait 8.1"));
+		Assert.Equal (new Vector3 (5, 25, 5), Find ("Thunder").transform.position);
 	}
 
 	[Fact]
 	public void MenuLightningStaysOnAtNight ()
 	{
 		Run ("send DayNightManager EnableNightEffect", "wait 1");
-		Assert.True (Find ("MenuLightning").activeSelf);
+		Assert.True (Find ("Lightning").activeSelf);
 	}
 }
