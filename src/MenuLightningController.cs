@@ -3,6 +3,7 @@ using UnityEngine;
 public class MenuLightningController : MonoBehaviour
 {
 	DayNightController dayNightManager;
+	GameObject lightning;
 
 
 	public MenuLightningController ()
@@ -15,6 +16,7 @@ public class MenuLightningController : MonoBehaviour
 		// An object tagged DayNightManager with a DayNightController must exist at Start, or this
 		// throws.
 		dayNightManager = GameObject.FindWithTag ("DayNightManager").GetComponent<DayNightController> ();
+		lightning = transform.GetChild (0).gameObject;
 	}
 
 
@@ -22,7 +24,6 @@ public class MenuLightningController : MonoBehaviour
 	{
 		// Changes active state only when it differs. It switches its child, the lightning, since
 		// Update runs only while this object is active.
-		GameObject lightning = transform.GetChild (0).gameObject;
 		if (dayNightManager.currentPhase != DayNightController.LevelPhase.Night) {
 			if (lightning.activeSelf) {
 				lightning.SetActive (false);
