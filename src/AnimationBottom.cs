@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class AnimationBottom : MonoBehaviour
 {
-	public AnimationBottom ()
-	{
-	}
-
-
 	void Start ()
 	{
 		

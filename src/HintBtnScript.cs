@@ -5,11 +5,6 @@ public class HintBtnScript : MonoBehaviour
 	CanvasGroup btnCG;
 
 
-	public HintBtnScript ()
-	{
-	}
-
-
 	void Start ()
 	{
 		// Needs a CanvasGroup on this object, or HidePanel and ShowPanel throw.

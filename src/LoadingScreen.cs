@@ -6,11 +6,6 @@ public class LoadingScreen : MonoBehaviour
 	AsyncOperation async;
 
 
-	public LoadingScreen ()
-	{
-	}
-
-
 	/// <summary>
 	/// Unity runs Start as a coroutine and resumes it once the operation finishes.
 	/// </summary>

@@ -6,11 +6,6 @@ public class MenuLightningController : MonoBehaviour
 	GameObject lightning;
 
 
-	public MenuLightningController ()
-	{
-	}
-
-
 	void Start ()
 	{
 		// An object tagged DayNightManager with a DayNightController must exist at Start, or this

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class PunchAnimation : MonoBehaviour
 {
-	public PunchAnimation ()
-	{
-	}
-
-
 	void Start ()
 	{
 		

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class SwitchScene : MonoBehaviour
 {
-	public SwitchScene ()
-	{
-	}
-
-
 	void Start ()
 	{
 		// Starts the menu first, then switches to the menu music.

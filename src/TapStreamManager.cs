@@ -2,12 +2,6 @@ using UnityEngine;
 
 public class TapStreamManager : MonoBehaviour
 {
-	public TapStreamManager ()
-	{
-
-	}
-
-
 	void Awake ()
 	{		
 		// Keeps this object alive across scene loads, so the tracking session is created only
