@@ -15,7 +15,7 @@ public class CancelTutorial : MonoBehaviour {
 	/// </summary>
 	void OnClick () 
 	{
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("Tutorial:Controls:Okay");
+        GAManager.Instance.LogDesignEvent("Tutorial:Controls:Okay");
 
         //start the night
         GameObject dayNightManager = GameObject.FindWithTag("DayNightManager");

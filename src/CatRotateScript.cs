@@ -78,6 +78,6 @@ public class CatRotateScript : MonoBehaviour
             return;
         }
 
-        SingeltonBase<SoundManager>.Instance.playCatSound(0);
+        SoundManager.Instance.playCatSound(0);
     }
 }

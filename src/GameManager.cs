@@ -17,7 +17,7 @@ public class GameManager : SingeltonBase<GameManager>
 
 	public void ChangeState (SoundState sound)
 	{
-		SingeltonBase<SoundManager>.Instance.setGameLevelSounds (sound);
+		SoundManager.Instance.setGameLevelSounds (sound);
 	}
 
 

@@ -74,31 +74,31 @@ public class PlayerSelectionListener : MonoBehaviour {
             {
                 return;
             }
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerSelection:Play");
+            GAManager.Instance.LogDesignEvent("PlayerSelection:Play");
             // The click sound is requested and the state is reset straight after, so the next
             // ChangeState starts from NONE.
-            SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
-			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.NONE);
-			SingeltonBase<MenuManager>.Instance.SwitchNextMenu();
+            GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
+			GameManager.Instance.ChangeState (GameManager.SoundState.NONE);
+			MenuManager.Instance.SwitchNextMenu();
 		}
 
 		else if (this.name.Equals("btn_Back")) {
-			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
-			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.NONE);
-			SingeltonBase<MenuManager>.Instance.SwitchPreviousMenu();
+			GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
+			GameManager.Instance.ChangeState (GameManager.SoundState.NONE);
+			MenuManager.Instance.SwitchPreviousMenu();
 		}
 
 		else if (this.name.Equals("btn_Store")) {
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerSelection:Store");
+            GAManager.Instance.LogDesignEvent("PlayerSelection:Store");
             // The selection menu is destroyed before switching to the store, and unused assets are
             // unloaded to free its memory.
             Destroy(GameObject.FindWithTag ("PlayerSelectionMenu"));
 			Resources.UnloadUnusedAssets();
-			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.STORE);
+			GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.STORE);
 		}
 
 		else if (this.name.Equals ("btn_Unlock")) {
-			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
+			GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
 		}
 	}
 	private void PurchasePackage(int requiredCoins)

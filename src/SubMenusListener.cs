@@ -4,8 +4,8 @@ public class SubMenusListener
 {
 	public void myOnClick (GameObject subMenu)
 	{
-		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
-		SingeltonBase<SubMenuManager>.Instance.EnableBackground ();
+		GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
+		SubMenuManager.Instance.EnableBackground ();
 		subMenu.SetActive (true);
 	}
 }
