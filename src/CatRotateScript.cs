@@ -71,9 +71,9 @@ public class CatRotateScript : MonoBehaviour
         }
 
         //if it's the cat, play sound.
-        GameObject gameObject = hit.collider.gameObject;
+        GameObject hitObject = hit.collider.gameObject;
         // Only a collider tagged Player makes the meow.
-        if (!gameObject.CompareTag("Player"))
+        if (!hitObject.CompareTag("Player"))
         {
             return;
         }

@@ -12,103 +12,103 @@ public class ScoreManager : MonoBehaviour
 	{
 		// Looked up before the name check, so a scene without a "Manager" tag fails even for
 		// unscored objects.
-		ScoreEventManager scoreD = GameObject.FindWithTag ("Manager").GetComponent<ScoreEventManager> ();
+		ScoreEventManager scoreEventManager = GameObject.FindWithTag ("Manager").GetComponent<ScoreEventManager> ();
 		int prize = 0;
-		bool flag = false;
+		bool hasPrize = false;
 
 		if (obj.name.Equals ("Botella"))
 		{
 			prize = 20;
-			flag = true;
+			hasPrize = true;
 		} 
 		else 
 			if (obj.name.Equals ("bottiglia"))
 			{
 				prize = 50;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("Bottle"))
 			{
 				prize = 10;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("WineBottle"))
 			{
 				prize = 30;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("BowlA"))
 			{
 				prize = 30;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("DinnerBowl"))
 			{
 				prize = 100;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("GlassA"))
 			{
 				prize = 5;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("GlassB"))
 			{
 				prize = 5;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("Jug"))
 			{
 				prize = 100;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("Vase"))
 			{
 				prize = 20;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("VasoA"))
 			{
 				prize = 40;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("VasoB"))
 			{
 				prize = 500;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("VasoC"))
 			{
 				prize = 30;
-				flag = true;
+				hasPrize = true;
 			}
 			else
 			if (obj.name.Equals ("Rat"))
 			{
 				prize = 100;
-				flag = true;
+				hasPrize = true;
 			}
 		
 		// Only a recognised name shows the banner and touches the saved total; unknown objects
 		// change nothing.
-		if (flag == true) 
+		if (hasPrize == true) 
 		{
-			flag = false;
+			hasPrize = false;
 			GameObject.FindWithTag("lbl_EventDescription").GetComponent<Text>().text = "+ "+prize+" Points";
 			GameObject.FindWithTag("bg_Event").GetComponent<CanvasGroup>().alpha = 1;
 			// Runs after the banner is made visible, letting ScoreEventManager fade it.
-			scoreD.HideScore();
+			scoreEventManager.HideScore();
 			UserPrefs.totalScore+=prize;
 			// Saved on every prize, so the total persists even if the session ends abruptly.
 			UserPrefs.Save();
