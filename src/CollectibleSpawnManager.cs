@@ -29,8 +29,7 @@ public class CollectibleSpawnManager : MonoBehaviour {
 		for (int i = 0; i < coinsBronze.Length; i++) {
 			// Random.Range with ints excludes the max, so this yields 0 or 1: each item is shown
 			// with a one-in-two chance, tested in array order.
-			int num = Random.Range (0, 2);
-			if (num == 0) {
+			if (Random.Range (0, 2) == 0) {
 				temp [i] = true;
 				coinsBronze [i].GetComponent<Coin> ().showCoin ();
 				total++;
@@ -47,8 +46,7 @@ public class CollectibleSpawnManager : MonoBehaviour {
 		int total = 0;
 		bool[] temp = new bool[coinsGold.Length];
 		for (int i = 0; i < coinsGold.Length; i++) {
-			int num = Random.Range (0, 2);
-			if (num == 0) {
+			if (Random.Range (0, 2) == 0) {
 				temp [i] = true;
 				coinsGold [i].GetComponent<Coin> ().showCoin ();
 				total++;
@@ -63,8 +61,7 @@ public class CollectibleSpawnManager : MonoBehaviour {
 		int total = 0;
 		bool[] temp = new bool[coinsPlatinum.Length];
 		for (int i = 0; i < coinsPlatinum.Length; i++) {
-			int num = Random.Range (0, 2);
-			if (num == 0) {
+			if (Random.Range (0, 2) == 0) {
 				temp [i] = true;
 				coinsPlatinum [i].GetComponent<Coin> ().showCoin ();
 				total++;
@@ -79,8 +76,7 @@ public class CollectibleSpawnManager : MonoBehaviour {
 		int total = 0;
 		bool[] temp = new bool[gems.Length];
 		for (int i = 0; i < gems.Length; i++) {
-			int num = Random.Range (0, 2);
-			if (num == 0) {
+			if (Random.Range (0, 2) == 0) {
 				temp [i] = true;
 				gems [i].GetComponent<Gem> ().showGem ();
 				total++;

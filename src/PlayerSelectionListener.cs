@@ -128,12 +128,10 @@ public class PlayerSelectionListener : MonoBehaviour {
 		// Bars are numbered 1 to 10 in the scene; a missing child makes Find return null and throw
 		// here.
 		for (int i = 1; i <= 10; i++) {
-			GameObject tempNum = attackBarPanel.transform.Find("WolfAttackbar_" + i).gameObject; 
-			tempNum.GetComponent<Image> ().sprite = references.GetSprite ("disable");
+			attackBarPanel.transform.Find("WolfAttackbar_" + i).GetComponent<Image> ().sprite = references.GetSprite ("disable");
 		}
 		for (int j = 1; j <= 10; j++) {
-			GameObject tempNum = healthBarPanel.transform.Find("WolfHealthbar_" + j).gameObject; 
-			tempNum.GetComponent<Image> ().sprite = references.GetSprite ("disable");
+			healthBarPanel.transform.Find("WolfHealthbar_" + j).GetComponent<Image> ().sprite = references.GetSprite ("disable");
 		}
 	}
 	void UpdateCoins()
