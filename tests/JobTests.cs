@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test a job of the jobs list, in its order.</summary>
+/// <summary>One short test for each thing the game does, from the menus to the level.</summary>
 public class JobTests : SceneTest
 {
 	[Fact]
