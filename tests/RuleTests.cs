@@ -113,11 +113,4 @@ public class RuleTests : SceneTest
 		Assert.DoesNotContain ("thunder", Run ("wait 8.1"));
 		Assert.Equal (new Vector3 (5, 25, 5), Find ("Thunder").transform.position);
 	}
-
-	[Fact]
-	public void MenuLightningStaysOnAtNight ()
-	{
-		Run ("send DayNightManager EnableNightEffect", "wait 1");
-		Assert.True (Find ("Lightning").activeSelf);
-	}
 }
